@@ -27,6 +27,7 @@ namespace SerialHandling
         {
             Host(t => { }).Thrower("Move", "x=10");
             Received("Move", "x=10");
+            Assert.Null(new Transport(7, "arm").Push("x"));
         }
 
         [Fact]

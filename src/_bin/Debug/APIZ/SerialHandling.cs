@@ -38,7 +38,7 @@ namespace SerialHandling
 
         protected virtual void OnPresWithEvents(RobotEventArgs e)
         {
-            PresWithEvents(this, e);
+            PresWithEvents?.Invoke(this, e);
 
         }
         public string Push(string pshr)
