@@ -26,14 +26,14 @@ namespace SerialHandling
 
         public event EventHandler PresWithEvents;
 
-        public void Thrower(string throws, string execr)
+        public void Thrower(string verb, string payload)
         {
-            RobotEventArgs rtoic = new RobotEventArgs();
-            rtoic.mepfrm = MepId;
-            rtoic.mepname = MepStr;
-            rtoic.mepverb = throws;
-            rtoic.prefixed = execr;
-            OnPresWithEvents(rtoic);
+            RobotEventArgs args = new RobotEventArgs();
+            args.mepfrm = MepId;
+            args.mepname = MepStr;
+            args.mepverb = verb;
+            args.prefixed = payload;
+            OnPresWithEvents(args);
         }
 
         protected virtual void OnPresWithEvents(RobotEventArgs e)
